@@ -10,7 +10,6 @@ using Facebook;
 using GarvaRio.ViewModels;
 using GarvaRio.Views;
 using GarvaRio.Controls;
-using Microsoft.Expression.Interactivity.Media;
 using GarvaRio.Vectors;
 using System.IO.IsolatedStorage;
 

@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
 using GarvaRio.ViewModels;
-using Microsoft.Expression.Interactivity.Core;
-using Microsoft.Expression.Interactivity.Media;
 using System.Windows.Media.Animation;
 
 namespace GarvaRio

@@ -1,9 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using Microsoft.Expression.Interactivity.Media;
 using System.Windows.Controls.Primitives;
 using GarvaRio.ViewModels;
 using GarvaRio.Code;
