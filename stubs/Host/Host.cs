@@ -1,7 +1,7 @@
 // Stand-in for the Silverlight browser plug-in and its host page: loads GarvaRio.dll in an
 // application domain of its own, creates its Application on a UI thread, raises Startup, shows
 // RootVisual, runs the dispatcher, and takes a user's actions, one a line:
-//   show | click NAME | type NAME TEXT | enter NAME | leave NAME | login | go URI | wait SECONDS | quit
+//   show | click NAME | type NAME TEXT | enter NAME | leave NAME | close | login | go URI | wait SECONDS | quit
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -105,6 +105,10 @@ public class Host : MarshalByRefObject
                 object session;
                 if (HtmlPage.Document.LoginDiv.GetStyleAttribute("display") != "block") Console.WriteLine("the page's login button is hidden");
                 else if (HtmlPage.Scriptable.TryGetValue("FacebookLogin", out session)) session.GetType().GetMethod("LoggedIn").Invoke(session, null);
+                return;
+            case "close":
+                // The close button on the top child window's chrome.
+                if (ChildWindow.Open.Count > 0) ChildWindow.Open.Last().Close();
                 return;
             case "go":
                 // The browser's address: the page's frame opens #URI.

@@ -161,6 +161,7 @@ namespace System.Windows
             get { return _hasDataContext ? _dataContext : Parent is FrameworkElement ? ((FrameworkElement)Parent).DataContext : null; }
             set
             {
+                if (_hasDataContext && Equals(_dataContext, value)) return;
                 _hasDataContext = true;
                 Set(ref _dataContext, value);
                 RefreshBindings();
