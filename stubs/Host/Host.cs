@@ -36,11 +36,11 @@ public class Host : MarshalByRefObject
     }
 
     /// <summary>Starts the app with the settings store in the given file, in a domain whose
-    /// configuration is the app's ServiceReferences.ClientConfig.</summary>
-    public static Host Start(string storePath, out AppDomain domain)
+    /// configuration is the app's ServiceReferences.ClientConfig (or the given one).</summary>
+    public static Host Start(string storePath, out AppDomain domain, string config = null)
     {
-        var dir = Path.GetDirectoryName(typeof(Host).Assembly.Location);
-        var setup = new AppDomainSetup { ApplicationBase = dir, ConfigurationFile = Path.Combine(dir, "ServiceReferences.ClientConfig") };
+        var dir = Path.GetDirectoryName(new Uri(typeof(Host).Assembly.CodeBase).LocalPath);
+        var setup = new AppDomainSetup { ApplicationBase = dir, ConfigurationFile = config ?? Path.Combine(dir, "ServiceReferences.ClientConfig") };
         domain = AppDomain.CreateDomain("GarvaRio", null, setup);
         var host = (Host)domain.CreateInstanceAndUnwrap(typeof(Host).Assembly.FullName, typeof(Host).FullName);
         host.Boot(storePath);

@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>One start of the app in the host, as a user runs it: actions in, what shows out.</summary>
+public sealed class Session : IDisposable
+{
+    private readonly Host _host;
+    private readonly AppDomain _domain;
+
+    /// <summary>store: the settings store's file; by default a returning visitor's new one.</summary>
+    public Session(string store = null, string config = null)
+    {
+        if (store == null)
+        {
+            store = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "settings");
+            Directory.CreateDirectory(Path.GetDirectoryName(store));
+            File.WriteAllText(store, "IsExistingUser=True\n");
+        }
+        _host = Host.Start(store, out _domain, config);
+    }
+
+    /// <summary>All the app and the host printed so far.</summary>
+    public string Printed { get; private set; } = "";
+
+    public string Do(string action)
+    {
+        var output = _host.Do(action);
+        Printed += output;
+        return output;
+    }
+
+    /// <summary>Shows the app until the text appears or the time is up; gives back the last show.</summary>
+    public string ShowUntil(string text, double seconds = 20)
+    {
+        var end = DateTime.UtcNow.AddSeconds(seconds);
+        string shown;
+        while (!(shown = Do("show")).Contains(text) && DateTime.UtcNow < end) Thread.Sleep(200);
+        return shown;
+    }
+
+    /// <summary>What the replacement servers printed (the servers' script names the file).</summary>
+    public static string ServersLog()
+    {
+        using (var reader = new StreamReader(new FileStream(Environment.GetEnvironmentVariable("GALSARA_SERVERS_LOG"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            return reader.ReadToEnd();
+    }
+
+    public void Dispose()
+    {
+        Do("quit");
+        try { AppDomain.Unload(_domain); }
+        catch (CannotUnloadAppDomainException) { }
+    }
+}
