@@ -13,8 +13,8 @@ namespace GarvaRio.ViewModels
     public class TwitterSearchModel : INotifyPropertyChanged
     {
         /// <summary>
-        /// Filled in order with the search text, results per request and page number; the page
-        /// number sent is the local page index, not a count of twenty-tweet pages.
+        /// Filled in order with the search text, results per request and page number; pages hold
+        /// SearchPageSize tweets and are numbered from 1.
         /// </summary>
         private const string SearchApi = "http://search.twitter.com/search.json?q={0}&rpp={1}&page={2}";
         private const int SearchPageSize = 20;
@@ -61,11 +61,11 @@ namespace GarvaRio.ViewModels
             
             // Page n shows results n*4 to n*4+3; page 2 skips 8 and takes up to 4.
             CurrentResult = GeneralSearchResult.Results.Skip(_currentPage * PageSize).Take(PageSize).ToList();
-            // A short page means the buffer ran out, so more tweets are requested while the
-            // partial page is still shown.
+            // A short page means the buffer ran out, so the search page holding this page's first
+            // tweet is requested while the partial page is still shown.
             if (CurrentResult.Count < 4)
             {
-                _twitterSearch.Search(this.searchString, SearchPageSize, _currentPage);
+                _twitterSearch.Search(this.searchString, SearchPageSize, _currentPage * PageSize / SearchPageSize + 1);
                 Deployment.Current.Dispatcher.BeginInvoke(() => News.Loaer.Visibility = Visibility.Visible);
             }
             // Raised through the dispatcher so bindings update on the UI thread.

@@ -38,7 +38,11 @@ public class Proxy
             while (true)
             {
                 var client = _listener.AcceptTcpClient();
-                ThreadPool.QueueUserWorkItem(s => Serve(client));
+                ThreadPool.QueueUserWorkItem(s =>
+                {
+                    try { Serve(client); }
+                    catch (Exception e) { Console.WriteLine("[proxy] connection dropped: " + e.Message); }
+                });
             }
         }) { IsBackground = true }.Start();
     }
