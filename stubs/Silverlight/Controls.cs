@@ -191,7 +191,6 @@ namespace System.Windows.Controls
         internal override IEnumerable<UIElement> LogicalChildren { get { return _items; } }
     }
 
-    [ContentProperty("Content")]
     public class DataTemplate : DependencyObject
     {
         internal XamlLoader Loader;
@@ -211,7 +210,6 @@ namespace System.Windows.Controls
     {
         internal static readonly List<ChildWindow> Open = new List<ChildWindow>();
         private bool? _dialogResult;
-        public string Title { get; set; }
 
         public bool? DialogResult
         {
@@ -286,7 +284,6 @@ namespace System.Windows.Controls.Primitives
     {
         private bool? _isChecked = false;
         public event RoutedEventHandler Checked;
-        public event RoutedEventHandler Unchecked;
 
         public bool? IsChecked
         {
@@ -295,9 +292,9 @@ namespace System.Windows.Controls.Primitives
             {
                 if (_isChecked == value) return;
                 Set(ref _isChecked, value);
-                if (value == true) OnChecked();
-                var handler = value == true ? Checked : Unchecked;
-                if (handler != null) handler(this, new RoutedEventArgs());
+                if (value != true) return;
+                OnChecked();
+                if (Checked != null) Checked(this, new RoutedEventArgs());
             }
         }
 
@@ -388,8 +385,6 @@ namespace System.Windows.Media.Animation
             Apply(Scope);
             _state = ClockState.Active;
         }
-
-        public void Stop() { _state = ClockState.Stopped; }
 
         public ClockState GetCurrentState() { return _state; }
 

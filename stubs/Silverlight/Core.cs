@@ -339,10 +339,7 @@ namespace System.Windows.Input
 {
     public class MouseEventArgs : RoutedEventArgs { }
 
-    public class MouseButtonEventArgs : MouseEventArgs
-    {
-        public bool Handled { get; set; }
-    }
+    public class MouseButtonEventArgs : MouseEventArgs { }
 
     public delegate void MouseEventHandler(object sender, MouseEventArgs e);
 
