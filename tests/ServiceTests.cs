@@ -76,7 +76,7 @@ public class ServiceTests
             var shown = app.ShowUntil("Thank you for your feedback.");
             Assert.Contains("NotificationTitle \"Success!\"", shown);
             Assert.DoesNotContain("FeedbackText", shown);
-            Assert.Contains("from a visitor: " + text, Session.ServersLog());
+            Assert.Contains("from a visitor: " + text, Session.ServersLog(text));
         }
         var dir = Path.GetDirectoryName(new Uri(typeof(Host).Assembly.CodeBase).LocalPath);
         var down = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".config");

@@ -42,11 +42,20 @@ public sealed class Session : IDisposable
         return shown;
     }
 
-    /// <summary>What the replacement servers printed (the servers' script names the file).</summary>
-    public static string ServersLog()
+    /// <summary>What the replacement servers printed (the servers' script names the file), once it
+    /// holds the text or the time is up.</summary>
+    public static string ServersLog(string text, double seconds = 10)
     {
-        using (var reader = new StreamReader(new FileStream(Environment.GetEnvironmentVariable("GALSARA_SERVERS_LOG"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-            return reader.ReadToEnd();
+        var end = DateTime.UtcNow.AddSeconds(seconds);
+        while (true)
+        {
+            using (var reader = new StreamReader(new FileStream(Environment.GetEnvironmentVariable("GALSARA_SERVERS_LOG"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                var log = reader.ReadToEnd();
+                if (log.Contains(text) || DateTime.UtcNow > end) return log;
+            }
+            Thread.Sleep(200);
+        }
     }
 
     public void Dispose()

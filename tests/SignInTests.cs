@@ -12,7 +12,7 @@ public class SignInTests
             var shown = app.ShowUntil("Welcome Thandi! wish you enjoy this site ...");
             Assert.Contains("NotificationTitle \"Welcome\"", shown);
             Assert.Contains("logindiv display=none", shown);
-            Assert.Contains("user saved: 100001 Thandi Mokoena", Session.ServersLog());
+            Assert.Contains("user saved: 100001 Thandi Mokoena", Session.ServersLog("user saved: 100001"));
             app.Do("click FriendsUpdates");
             shown = app.ShowUntil("Zakumi just danced past our office!");
             Assert.Contains("Tickets for the World Cup final are sold out", shown);

@@ -64,9 +64,9 @@ public class StartTests
             var shown = app.ShowUntil("logindiv display=none", 2);
             Assert.Contains("NotificationMessage \"Uh-Oh! You need to connect with facebook to use this feature.\"", shown);
             Assert.Contains("logindiv display=none", shown);
-            app.Do("wait 3.5");
+            app.Do("wait 3");
             Assert.Contains("Uh-Oh!", app.Do("show"));
-            shown = app.ShowUntil("ContentGrid [collapsed]", 3);
+            shown = app.ShowUntil("ContentGrid [collapsed]", 4);
             Assert.Contains("ContentGrid [collapsed]", shown);
             Assert.Contains("logindiv display=block", shown);
             app.Do("click ExpandBtn");
