@@ -235,7 +235,7 @@ namespace System.Windows
                 return;
             }
             var current = property.GetValue(o);
-            if (current is ResourceDictionary || (current is IList && !property.CanWrite))
+            if (IsCollection(current, property))
                 foreach (var c in e.Elements()) AddTo(current, Create(c), Key(c));
             else property.SetValue(o, Create(e.Elements().First()));
         }
@@ -244,6 +244,12 @@ namespace System.Windows
         {
             for (var t = o.GetType(); t != null; t = t.BaseType) if (t.Name == typeName) return true;
             return false;
+        }
+
+        /// <summary>A property whose children are added to it rather than set.</summary>
+        private static bool IsCollection(object current, PropertyInfo property)
+        {
+            return current is ResourceDictionary || (current is IList && !property.CanWrite);
         }
 
         private static void AddTo(object collection, object value, string key)
@@ -258,7 +264,7 @@ namespace System.Windows
             if (attribute == null) throw new InvalidOperationException(o.GetType().Name + " takes no content");
             var property = o.GetType().GetProperty(attribute.Name);
             var current = property.GetValue(o);
-            if (current is ResourceDictionary || (current is IList && !property.CanWrite)) AddTo(current, value, key);
+            if (IsCollection(current, property)) AddTo(current, value, key);
             else property.SetValue(o, Convert(value, property.PropertyType));
         }
 
