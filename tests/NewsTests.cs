@@ -11,7 +11,8 @@ public class NewsTests
             var shown = app.ShowUntil("Fifa fan fest opens in Durban");
             Assert.Contains("Fifa referees get new kit", shown);
             Assert.DoesNotContain("Our Fifa stickers album is full", shown);
-            Assert.Contains("HyperlinkButton \"Naledi Khumalo\"", shown);
+            Assert.Contains("HyperlinkButton \"Naledi Khumalo\" -> http://www.facebook.com/profile.php?id=301", shown);
+            Assert.Contains("HyperlinkButton \"View post\" -> http://www.facebook.com/profile.php?id=301&v=wall", shown);
             app.Do("click FBNext");
             Assert.Contains("Fifa anthem played at the school", app.ShowUntil("Fifa anthem"));
             app.Do("click FBNext");
@@ -36,6 +37,8 @@ public class NewsTests
         {
             app.Do("click NavTwitter");
             var shown = app.ShowUntil("Zakumi on the morning show (1)");
+            Assert.Contains("HyperlinkButton \"lerato_k\" -> http://twitter.com/lerato_k", shown);
+            Assert.Contains("HyperlinkButton \"View tweet\" -> http://twitter.com/lerato_k/status/1000", shown);
             Assert.Contains("Zakumi at the school visit (5)", app.Do("click TwittNext") + app.Do("show"));
             for (int i = 0; i < 4; i++) app.Do("click TwittNext");
             shown = app.ShowUntil("Zakumi on a scarf (21)");
@@ -54,6 +57,7 @@ public class NewsTests
             app.Do("click NavFeed");
             var shown = app.ShowUntil("Greece come from behind");
             Assert.Contains("Image \"http://www.fifa.com/images/3.png\"", shown);
+            Assert.Contains("HyperlinkButton \"Greece come from behind\" -> http://www.fifa.com/worldcup/news/4.html", shown);
             Assert.Contains("TextBlock \"South Africa and Mexico share the points at Soccer City.\"", shown);
             Assert.Contains("Button FeedPrev \"Previous\" [disabled]", shown);
             Assert.DoesNotContain("Zakumi visits the fan fest", shown);

@@ -159,6 +159,7 @@ public class Host : MarshalByRefObject
         var content = e is TextBlock ? ((TextBlock)e).Text : e is TextBox ? ((TextBox)e).Text : e is Image ? Convert.ToString(((Image)e).Source)
             : e is ContentControl && !(((ContentControl)e).Content is UIElement) ? Convert.ToString(((ContentControl)e).Content) : null;
         if (!string.IsNullOrEmpty(content)) line.Append(" \"" + content + "\"");
+        if ((e as HyperlinkButton)?.NavigateUri != null) line.Append(" -> " + ((HyperlinkButton)e).NavigateUri);
         if ((e as ToggleButton)?.IsChecked == true) line.Append(" [checked]");
         if ((e as Control)?.IsEnabled == false) line.Append(" [disabled]");
         if (e.Effect != null) line.Append(" [" + e.Effect.GetType().Name + "]");
