@@ -47,6 +47,11 @@ public class NewsTests
             app.Do("click TwittSearchButton");
             Assert.Contains("Vuvuzelas all night long", app.ShowUntil("Vuvuzelas all night long"));
         }
+        using (var app = new Session(config: Session.ErrorPageConfig("200 OK")))
+        {
+            app.Do("click NavTwitter");
+            Assert.DoesNotContain("Unhandled Error", app.ShowUntil("[page] eval", 3) + app.Printed);
+        }
     }
 
     [Fact]
@@ -67,6 +72,16 @@ public class NewsTests
             Assert.DoesNotContain("Greece come from behind", shown);
             Assert.Contains("Button FeedNext \"Next\" [disabled]", shown);
             Assert.DoesNotContain("FeedPrev \"Previous\" [disabled]", shown);
+            app.Do("click NavFacebook");
+            app.Do("click NavFeed");
+            shown = app.ShowUntil("Greece come from behind");
+            Assert.Contains("Button FeedPrev \"Previous\" [disabled]", shown);
         }
+        foreach (var status in new[] { "503 Service Unavailable", "200 OK" })
+            using (var app = new Session(config: Session.ErrorPageConfig(status)))
+            {
+                app.Do("click NavFeed");
+                Assert.Contains("Preloaer [CircularPreloader running] [collapsed]", app.ShowUntil("Preloaer [CircularPreloader running] [collapsed]"));
+            }
     }
 }

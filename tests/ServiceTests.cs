@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Xunit;
 
 /// <summary>Teams &amp; Results, the gallery and feedback, through the replacement GalsaraService
@@ -41,6 +40,15 @@ public class ServiceTests
             Assert.Equal(12, shown.Split(new[] { "Venu: " }, StringSplitOptions.None).Length - 1);
             Assert.Contains("You can sort by clicking on any column header!", app.ShowUntil("You can sort", 8));
         }
+        using (var app = new Session(config: Session.Config(":8731/", ":9/")))
+        {
+            app.Do("click TeamsTab");
+            app.Do("click NextMatchButton");
+            app.Do("click AllMatchesButton");
+            var shown = app.ShowUntil("[page] eval", 3) + app.Printed;
+            Assert.DoesNotContain("Unhandled Error", shown);
+            Assert.DoesNotContain("MatchGrid", shown);
+        }
     }
 
     [Fact]
@@ -78,10 +86,7 @@ public class ServiceTests
             Assert.DoesNotContain("FeedbackText", shown);
             Assert.Contains("from a visitor: " + text, Session.ServersLog(text));
         }
-        var dir = Path.GetDirectoryName(new Uri(typeof(Host).Assembly.CodeBase).LocalPath);
-        var down = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".config");
-        File.WriteAllText(down, File.ReadAllText(Path.Combine(dir, "ServiceReferences.ClientConfig")).Replace(":8731/", ":9/"));
-        using (var app = new Session(config: down))
+        using (var app = new Session(config: Session.Config(":8731/", ":9/")))
         {
             app.Do("click FeedbackButton");
             app.Do("type FeedbackText " + text);

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Xunit;
 
@@ -56,6 +59,41 @@ public sealed class Session : IDisposable
             }
             Thread.Sleep(200);
         }
+    }
+
+    /// <summary>A configuration file: the app's ServiceReferences.ClientConfig with one text replaced.</summary>
+    public static string Config(string text, string replacement)
+    {
+        var dir = Path.GetDirectoryName(new Uri(typeof(Host).Assembly.CodeBase).LocalPath);
+        var config = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".config");
+        File.WriteAllText(config, File.ReadAllText(Path.Combine(dir, "ServiceReferences.ClientConfig")).Replace(text, replacement));
+        return config;
+    }
+
+    /// <summary>A configuration whose web proxy answers every request with the given status and an
+    /// error page, as a failing server does.</summary>
+    public static string ErrorPageConfig(string status)
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        new Thread(() =>
+        {
+            while (true)
+                using (var client = listener.AcceptTcpClient())
+                    try
+                    {
+                        var stream = client.GetStream();
+                        var reader = new StreamReader(stream, Encoding.ASCII);
+                        while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                        var page = "<html><body>Service unavailable</body></html>";
+                        var reply = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: text/html\r\nContent-Length: " + page.Length
+                            + "\r\nConnection: close\r\n\r\n" + page);
+                        stream.Write(reply, 0, reply.Length);
+                    }
+                    catch (IOException) { }
+        }) { IsBackground = true }.Start();
+        return Config("</configuration>", "<system.net><defaultProxy><proxy proxyaddress=\"http://127.0.0.1:"
+            + ((IPEndPoint)listener.LocalEndpoint).Port + "\" usesystemdefault=\"False\" /></defaultProxy></system.net></configuration>");
     }
 
     public void Dispose()

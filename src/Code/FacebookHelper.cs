@@ -118,12 +118,11 @@ namespace GarvaRio.Code
                 {
                     GetMainUserCompleted(null, EventArgs.Empty);
                 }
-                // The welcome message is given the Error notification type.
                 var data = new NotificationData
                 {
                     Title = "Welcome",
                     Message = string.Format("Welcome {0}! wish you enjoy this site ...", LoggedInUser.first_name),
-                    NotificationType = NotificationType.Error
+                    NotificationType = NotificationType.Success
                 };
                 Deployment.Current.Dispatcher.BeginInvoke(() =>
                 {

@@ -21,6 +21,14 @@ namespace GarvaRio.Code
         {
             Data = new List<FbSearchResult>();
         }
+        /// <summary>
+        /// The serializer runs no constructor, so a reply without "data" also starts with an empty list.
+        /// </summary>
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            Data = new List<FbSearchResult>();
+        }
     }
     [DataContract]
     public class FbPaging

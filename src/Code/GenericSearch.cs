@@ -3,6 +3,7 @@ namespace GarvaRio.Code
     using System;
     using System.IO;
     using System.Net;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Json;
     using System.Text;
 
@@ -47,7 +48,20 @@ namespace GarvaRio.Code
                 //Deserialize
                 var ms = new MemoryStream(Encoding.UTF8.GetBytes(e.Result));
                 var ser = new DataContractJsonSerializer(typeof(TRes));
-                var res = (TRes)ser.ReadObject(ms);
+                TRes res;
+                try
+                {
+                    res = (TRes)ser.ReadObject(ms);
+                }
+                catch (SerializationException)
+                {
+                    // A reply that is not JSON of this shape, such as an error page, is an error.
+                    if (OnError != null)
+                    {
+                        OnError(this, EventArgs.Empty);
+                    }
+                    return;
+                }
                 //Invoke the Search Completed
                 if (SearchCompleted != null)
                 {
@@ -76,7 +90,7 @@ namespace GarvaRio.Code
         public void SearchDirect(string url)
         {
             // Only one request can be in flight; a new search cancels the previous one, whose
-            // completion then raises OnCancel.
+            // completion then raises OnCancel; until then the client is busy and refuses the new one.
             if (_wc.IsBusy) _wc.CancelAsync();
             try
             {
@@ -84,9 +98,13 @@ namespace GarvaRio.Code
             }
             catch
             {
-                // If DownloadStringAsync or the Uri constructor throws, the exception is swallowed
-                // and no completion event is raised.
+                // If DownloadStringAsync (a request still in flight) or the Uri constructor throws,
+                // the search fails with OnError.
                 _wc.CancelAsync();
+                if (OnError != null)
+                {
+                    OnError(this, EventArgs.Empty);
+                }
             }
         }
     }

@@ -53,8 +53,7 @@ namespace GarvaRio.Code
         }
 
         /// <summary>
-        /// FileMode.Open throws if the file does not exist. Lines are joined without separators, so
-        /// line breaks in the saved text are lost.
+        /// FileMode.Open throws if the file does not exist.
         /// </summary>
         string LoadData(string fileName)
         {
@@ -65,9 +64,7 @@ namespace GarvaRio.Code
                 {
                     using (var reader = new StreamReader(stream))
                     {
-                        string line = string.Empty;
-                        while ((line = reader.ReadLine()) != null)
-                            result += line;
+                        result = reader.ReadToEnd();
                     }
                 }
             }

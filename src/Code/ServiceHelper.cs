@@ -58,22 +58,18 @@ namespace GarvaRio.Code
         }
 
         /// <summary>
-        /// Subscribers hear only about a successful save. On error no event is raised at all, so a
-        /// caller waiting on this event never sees a failure.
+        /// Like the feedback, this always raises the event and reports failure through IsSuccess.
         /// </summary>
         private void ProxySaveUserInfoCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            if (e.Error == null)
+            if (UpdateUserCompleted != null)
             {
-                if (UpdateUserCompleted != null)
+                UpdateUserCompleted(this, new DataEventArgs<int>()
                 {
-                    UpdateUserCompleted(this, new DataEventArgs<int>()
-                    {
-                        Data = 0,
-                        IsSuccess = true
-                    });
-                }
-        }
+                    Data = 0,
+                    IsSuccess = e.Error == null ? true : false
+                });
+            }
         }
 
         public event EventHandler<DataEventArgs<int>> FeedbackSent;
@@ -86,8 +82,7 @@ namespace GarvaRio.Code
         }
 
         /// <summary>
-        /// Unlike the user save, this always raises the event and reports failure through
-        /// IsSuccess.
+        /// This always raises the event and reports failure through IsSuccess.
         /// </summary>
         private void ProxyAddFeedbackCompleted(object sender, AsyncCompletedEventArgs e)
         {
@@ -111,19 +106,22 @@ namespace GarvaRio.Code
         }
 
         /// <summary>
-        /// On error or cancellation nothing is raised. IsSuccess is never set here, so it stays
-        /// false even when the data is good.
+        /// As for the images, Data stays null on error or cancellation, and IsSuccess follows from
+        /// that.
         /// </summary>
         private void proxy_GetTeamsCompleted(object sender, GetTeamsCompletedEventArgs e)
         {
+            ObservableCollection<Team> data = null;
             if (e.Error == null && !e.Cancelled)
-                if (GetTeamsCompleted != null)
+                data = e.Result;
+            if (GetTeamsCompleted != null)
+            {
+                GetTeamsCompleted(this, new DataEventArgs<ObservableCollection<Team>>()
                 {
-                    GetTeamsCompleted(this, new DataEventArgs<ObservableCollection<Team>>()
-                    {
-                        Data = e.Result
-                    });
-                }
+                    Data = data,
+                    IsSuccess = data == null ? false : true
+                });
+            }
         }
 
         public event EventHandler<DataEventArgs<ObservableCollection<Schedule>>> GetAllMatchesCompleted;
@@ -135,18 +133,21 @@ namespace GarvaRio.Code
         }
 
         /// <summary>
-        /// Same rule as the teams callback: failures are silent and IsSuccess is left false.
+        /// Same rule as the teams callback.
         /// </summary>
         private void proxy_GetAllMatchesCompleted(object sender, GetAllMatchesCompletedEventArgs e)
         {
+            ObservableCollection<Schedule> data = null;
             if (e.Error == null && !e.Cancelled)
-                if (GetAllMatchesCompleted != null)
+                data = e.Result;
+            if (GetAllMatchesCompleted != null)
+            {
+                GetAllMatchesCompleted(this, new DataEventArgs<ObservableCollection<Schedule>>()
                 {
-                    GetAllMatchesCompleted(this, new DataEventArgs<ObservableCollection<Schedule>>()
-                    {
-                        Data = e.Result
-                    });
-                }
+                    Data = data,
+                    IsSuccess = data == null ? false : true
+                });
+            }
         }
 
         public event EventHandler<DataEventArgs<Schedule>> GetNextMatchCompleted;
@@ -158,24 +159,26 @@ namespace GarvaRio.Code
         }
 
         /// <summary>
-        /// Same rule as the teams callback: failures are silent and IsSuccess is left false.
+        /// Same rule as the teams callback, so no match after now is reported as a failure.
         /// </summary>
         private void proxy_GetNextMatchCompleted(object sender, GetNextMatchCompletedEventArgs e)
         {
+            Schedule data = null;
             if (e.Error == null && !e.Cancelled)
-                if (GetNextMatchCompleted != null)
+                data = e.Result;
+            if (GetNextMatchCompleted != null)
+            {
+                GetNextMatchCompleted(this, new DataEventArgs<Schedule>()
                 {
-                    GetNextMatchCompleted(this, new DataEventArgs<Schedule>()
-                    {
-                        Data = e.Result
-                    });
-                }
+                    Data = data,
+                    IsSuccess = data == null ? false : true
+                });
+            }
         }
     }
 
     /// <summary>
-    /// Carries a call's result and a success flag. Some callers set only Data, so IsSuccess is not
-    /// reliable for every event.
+    /// Carries a call's result and a success flag.
     /// </summary>
     public class DataEventArgs<T> : EventArgs
     {

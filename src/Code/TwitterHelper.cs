@@ -16,9 +16,15 @@ namespace GarvaRio.Code
 
         /// <summary>
         /// Starts with an empty list so callers can enumerate Results even when the payload carries
-        /// no "results" member.
+        /// no "results" member; the serializer runs no constructor, so it starts the same way below.
         /// </summary>
         public TwitterSearchData()
+        {
+            Results = new List<TwitterSearchResult>();
+        }
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
         {
             Results = new List<TwitterSearchResult>();
         }
@@ -34,7 +40,7 @@ namespace GarvaRio.Code
         /// Nullable because a result addressed to nobody carries no recipient id.
         /// </summary>
         [DataMember(Name = "to_user_id", Order = 1)]
-        public int? ToUserId { get; set; }
+        public long? ToUserId { get; set; }
 
         [DataMember(Name = "from_user", Order = 2)]
         public string FromUser { get; set; }
@@ -46,7 +52,7 @@ namespace GarvaRio.Code
         public long Id { get; set; }
 
         [DataMember(Name = "from_user_id", Order = 4)]
-        public int? FromUserId { get; set; }
+        public long? FromUserId { get; set; }
 
         [DataMember(Name = "iso_language_code", Order = 5)]
         public string IsoLanguageCode { get; set; }

@@ -175,7 +175,8 @@ namespace GarvaRio.ViewModels
         }
 
         /// <summary>
-        /// Stops at page 0; earlier pages are always held locally, so no fetch is needed.
+        /// Stops at page 0; earlier pages are held locally (until the clean-up past 200 posts), so
+        /// no fetch is needed.
         /// </summary>
         private void GetPrevGeneralSearch(object o)
         {
@@ -193,10 +194,12 @@ namespace GarvaRio.ViewModels
         /// </summary>
         private void AdjustSearchResults(FacebookSearchData res)
         {
-            //Clean Old data, So that we can have more room for new data
+            //Clean Old data, So that we can have more room for new data: the pages before the
+            // current one go, and the current page becomes page 0.
             if (GeneralSearchResult.Data.Count > 200)
             {
-                GeneralSearchResult.Data.Clear();
+                GeneralSearchResult.Data.RemoveRange(0, Math.Min(_currentPage * PageSize, GeneralSearchResult.Data.Count));
+                _currentPage = 0;
             }
             // Posts without text are dropped, so one server page can yield fewer than 8 items.
             GeneralSearchResult.Data.AddRange(res.Data.Where(d => !string.IsNullOrEmpty(d.Text)));
@@ -317,8 +320,8 @@ namespace GarvaRio.ViewModels
             // Last zero-based page index: 10 posts give ceil(10/4) - 1 = 2; 0 posts give -1, so
             // neither navigation direction is enabled.
             _totalFriendPage = (int)Math.Ceiling((double)_friendsPost.Count / (double)PageSize) - 1;
-            // _currentFriendPage is not reset, so a new feed keeps showing the previously selected
-            // page index.
+            // A new feed opens on its first page.
+            _currentFriendPage = 0;
             Deployment.Current.Dispatcher.BeginInvoke(() => NotifyPropertyChanged("FriendsPost"));
             AdjustPages();
         }

@@ -123,8 +123,8 @@ namespace GarvaRio.ViewModels
         }
 
         /// <summary>
-        /// The loader is shown at once. It is hidden only after a response with status OK, so any
-        /// other outcome leaves it visible.
+        /// The loader is shown at once. It is hidden after a response with status OK or a failed
+        /// download.
         /// </summary>
         public void DownloadFeed(string feedUri)
         {
@@ -143,18 +143,27 @@ namespace GarvaRio.ViewModels
         private void ResponseHandler(IAsyncResult asyncResult)
         {
             var request = (HttpWebRequest)asyncResult.AsyncState;
-            var response = (HttpWebResponse)request.EndGetResponse(asyncResult);
-
-            if (response.StatusCode == HttpStatusCode.OK)
+            try
             {
-                var reader = XmlReader.Create(response.GetResponseStream());
-                var feed = SyndicationFeed.Load(reader);
+                var response = (HttpWebResponse)request.EndGetResponse(asyncResult);
 
-                // _currentPage is not reset here, so loading a second feed keeps the previous page
-                // index.
-                _itemColl = feed.Items.ToList<SyndicationItem>();
-                _totalPage = (int)Math.Ceiling(_itemColl.Count/(double)PageSize) - 1;
-                AdjustPages();
+                if (response.StatusCode == HttpStatusCode.OK)
+                {
+                    var reader = XmlReader.Create(response.GetResponseStream());
+                    var feed = SyndicationFeed.Load(reader);
+
+                    // A new feed opens on its first page.
+                    _currentPage = 0;
+                    _itemColl = feed.Items.ToList<SyndicationItem>();
+                    _totalPage = (int)Math.Ceiling(_itemColl.Count/(double)PageSize) - 1;
+                    AdjustPages();
+                    Deployment.Current.Dispatcher.BeginInvoke(() => News.Loaer.Visibility = Visibility.Collapsed);
+                }
+                response.Close();
+            }
+            catch (Exception e) when (e is WebException || e is XmlException)
+            {
+                // The download failed, or the reply is no feed (an error page): the feed shown stays.
                 Deployment.Current.Dispatcher.BeginInvoke(() => News.Loaer.Visibility = Visibility.Collapsed);
             }
         }

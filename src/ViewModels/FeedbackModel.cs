@@ -76,6 +76,7 @@ namespace GarvaRio.ViewModels
             MainPage.NotificationPop.SetMessage(notification);
             MainPage.NotificationPop.Show();
             Data = new Feedback();
+            NotifyPropertyChanged("Data");
         }
 
         private void SubmitFeedback(object s)
@@ -92,6 +93,7 @@ namespace GarvaRio.ViewModels
         private void CancelFeedback(object s) 
         {
             Data = new Feedback();
+            NotifyPropertyChanged("Data");
             if (CloseFeedback != null)
                 CloseFeedback(this, EventArgs.Empty);
         }

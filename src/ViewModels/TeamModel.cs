@@ -59,6 +59,7 @@ namespace GarvaRio.ViewModels
 
         void sh_GetNextMatchCompleted(object sender, DataEventArgs<Schedule> e)
             {
+            if (!e.IsSuccess) return;
            // Team names are compared after trimming both sides, so padding in either source still
            // matches; if either team is not in Teams, no window is shown.
            var Team1= Teams.FirstOrDefault(t => string.Equals(t.Name.Trim(), e.Data.FirstTeam.Trim()));
@@ -97,6 +98,7 @@ namespace GarvaRio.ViewModels
         /// </summary>
         void sh_GetAllMatchesCompleted(object sender, DataEventArgs<ObservableCollection<Schedule>> e)
             {
+            if (!e.IsSuccess) return;
             ObservableCollection<AllMatchData> AllMatchObj = new ObservableCollection<AllMatchData>();
             foreach (var row in e.Data)
                 {
@@ -147,6 +149,7 @@ namespace GarvaRio.ViewModels
 
         void sh_GetTeamsCompleted(object sender, DataEventArgs<ObservableCollection<Team>> e)
             {
+            if (!e.IsSuccess) return;
             // The list is filled on the UI thread because Teams is bound to the view.
             Deployment.Current.Dispatcher.BeginInvoke(() =>
                 {

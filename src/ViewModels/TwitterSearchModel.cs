@@ -25,6 +25,10 @@ namespace GarvaRio.ViewModels
         private const int PageSize = 4;
         private readonly GenericSearch<TwitterSearchData> _twitterSearch;
         private int _currentPage;
+        /// <summary>
+        /// Tweets emptied from the front of the buffer, so page 0 starts this many tweets into the search.
+        /// </summary>
+        private int _dropped;
         private string searchString;
         public bool IsLoggedIn { get { return false; } }
         public TwitterSearchModel()
@@ -65,7 +69,7 @@ namespace GarvaRio.ViewModels
             // tweet is requested while the partial page is still shown.
             if (CurrentResult.Count < 4)
             {
-                _twitterSearch.Search(this.searchString, SearchPageSize, _currentPage * PageSize / SearchPageSize + 1);
+                _twitterSearch.Search(this.searchString, SearchPageSize, (_dropped + _currentPage * PageSize) / SearchPageSize + 1);
                 Deployment.Current.Dispatcher.BeginInvoke(() => News.Loaer.Visibility = Visibility.Visible);
             }
             // Raised through the dispatcher so bindings update on the UI thread.
@@ -87,11 +91,14 @@ namespace GarvaRio.ViewModels
         private void AdjustSearchResults(TwitterSearchData res)
         {
 
-            // Past 200 buffered tweets the list is emptied before appending, keeping memory
-            // bounded; the current page index is kept, so the next slice may come up short.
+            // Past 200 buffered tweets the pages before the current one are emptied before
+            // appending, keeping memory bounded; the current page becomes page 0.
             if (GeneralSearchResult.Results.Count > 200)
             {
-                GeneralSearchResult.Results.Clear();
+                int earlier = Math.Min(_currentPage * PageSize, GeneralSearchResult.Results.Count);
+                GeneralSearchResult.Results.RemoveRange(0, earlier);
+                _dropped += earlier;
+                _currentPage = 0;
             }
 
 
@@ -119,6 +126,7 @@ namespace GarvaRio.ViewModels
             GeneralSearchResult.Results.Clear();
             CurrentResult.Clear();
             _currentPage = 0;
+            _dropped = 0;
             Deployment.Current.Dispatcher.BeginInvoke(() => NotifyPropertyChanged("GeneralSearchResult", "CurrentResult"));
 
 
