@@ -67,7 +67,7 @@ namespace GarvaRio.ViewModels
             CurrentResult = GeneralSearchResult.Results.Skip(_currentPage * PageSize).Take(PageSize).ToList();
             // A short page means the buffer ran out, so the search page holding this page's first
             // tweet is requested while the partial page is still shown.
-            if (CurrentResult.Count < 4)
+            if (CurrentResult.Count < PageSize)
             {
                 _twitterSearch.Search(this.searchString, SearchPageSize, (_dropped + _currentPage * PageSize) / SearchPageSize + 1);
                 Deployment.Current.Dispatcher.BeginInvoke(() => News.Loaer.Visibility = Visibility.Visible);
@@ -105,7 +105,7 @@ namespace GarvaRio.ViewModels
             GeneralSearchResult.Results.AddRange(res.Results);
             // Only a short page is re-sliced, so a full page on screen stays put when new tweets
             // arrive.
-            if(CurrentResult.Count < 4)
+            if(CurrentResult.Count < PageSize)
             {
                 CurrentResult = GeneralSearchResult.Results.Skip(_currentPage * PageSize).Take(PageSize).ToList();
             }
@@ -130,7 +130,6 @@ namespace GarvaRio.ViewModels
             Deployment.Current.Dispatcher.BeginInvoke(() => NotifyPropertyChanged("GeneralSearchResult", "CurrentResult"));
 
 
-            searchString = searchString.ToString();
             // The first request always asks for page 1.
             _twitterSearch.Search(this.searchString, SearchPageSize, 1);
             Deployment.Current.Dispatcher.BeginInvoke(() => News.Loaer.Visibility = Visibility.Visible);
