@@ -26,9 +26,9 @@ namespace GarvaRio.Views
         void TeamView_Loaded(object sender, RoutedEventArgs e)
             {
             // Every child of TeamHolder must be a RadioButton, or the cast throws.
-            foreach (var Team in TeamHolder.Children)
+            foreach (var teamButton in TeamHolder.Children)
                 {
-                ((RadioButton)Team).Checked += new RoutedEventHandler(TeamView_Checked);
+                ((RadioButton)teamButton).Checked += new RoutedEventHandler(TeamView_Checked);
                 }
             }
 
@@ -54,7 +54,7 @@ namespace GarvaRio.Views
                 TeamModel model = (TeamModel)LayoutRoot.DataContext;
                 GroupStanding standingView = new GroupStanding();
               // The query runs lazily, each time the standings view enumerates it.
-              IEnumerable<GroupData> RowEgroup = model.Teams.Where(row => row.Group == model.SelectedTeam.Group).Select(
+              IEnumerable<GroupData> groupRows = model.Teams.Where(row => row.Group == model.SelectedTeam.Group).Select(
                 row => new GroupData
                 {
                     Team = row.Name,
@@ -67,7 +67,7 @@ namespace GarvaRio.Views
                       });
 
 
-                standingView.DataContext = RowEgroup;
+                standingView.DataContext = groupRows;
                 standingView.GroupTB.Text = model.SelectedTeam.Group;
 
                 GalsaraWindow window = new GalsaraWindow();
