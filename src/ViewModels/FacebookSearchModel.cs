@@ -319,7 +319,7 @@ namespace GarvaRio.ViewModels
             _friendsPost = FilterResult(e.Results.posts.stream_post);
             // Last zero-based page index: 10 posts give ceil(10/4) - 1 = 2; 0 posts give -1, so
             // neither navigation direction is enabled.
-            _totalFriendPage = (int)Math.Ceiling((double)_friendsPost.Count / (double)PageSize) - 1;
+            _totalFriendPage = (int)Math.Ceiling((double)_friendsPost.Count / PageSize) - 1;
             // A new feed opens on its first page.
             _currentFriendPage = 0;
             Deployment.Current.Dispatcher.BeginInvoke(() => NotifyPropertyChanged("FriendsPost"));
